@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine;
+
 public struct Vector3
 {
     public float x, y, z;
