@@ -20,9 +20,5 @@ public static class AdMob
     public static void requestInterstital(string androidId, string iosId) => hazir = true;
     public static bool isInterstitalReady() => hazir;
 
-    public static void displayInterstital()
-    {
-        hazir = false;
-        Console.WriteLine("interstitial shown");
-    }
+    public static void displayInterstital() => Console.WriteLine("interstitial shown");
 }
