@@ -88,7 +88,7 @@ public class hedefYarat : MonoBehaviour
         }
 
         rakimYazi.text = string.Format("{0:0}", arac.transform.position.y).ToString();
-        aciYazi.text = string.Format("{0:0}", arac.transform.rotation).ToString();
+        aciYazi.text = string.Format("{0:0}", arac.transform.rotation.eulerAngles.y).ToString();
         // 80 degrees per second around local z, independent of frame rate.
         target.transform.Rotate(Vector3.forward * Time.deltaTime * 80);
     }

@@ -46,7 +46,10 @@ public struct Quaternion
         return new Quaternion(x * s, y * s, z * s, MathF.Cos(derece * MathF.PI / 360));
     }
 
-    public override string ToString() => $"({x:F1}, {y:F1}, {z:F1}, {w:F1})";
+    // Degrees in 0..360, for Unity's z, x, y order.
+    public Vector3 eulerAngles => new Vector3(aci(MathF.Asin(2 * (w * x - y * z))), aci(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))), aci(MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+
+    static float aci(float r) => (r * 180 / MathF.PI + 360) % 360;
 }
 
 public struct RaycastHit

@@ -53,15 +53,15 @@ public class oyunTestleri
     [Fact]
     public void hudMesafeRakimAciOkVeDonenHedef()
     {
+        h.arac.transform.rotation = Quaternion.Euler(0, 270, 0);
         yaklas(MathF.Sqrt(12.6f * 12.6f - 1));
-        Assert.Equal("13 1 (0.0, 0.0, 0.0, 1.0)", h.mesafeYazi.text + " " + h.rakimYazi.text + " " + h.aciYazi.text);
+        Assert.Equal("13 1 270", h.mesafeYazi.text + " " + h.rakimYazi.text + " " + h.aciYazi.text);
         var ok = new Transform { position = h.ok.position };
         ok.LookAt(h.aktifHedef.transform);
         Assert.Equal(ok.rotation, h.ok.rotation);
-        var once = h.target.transform.rotation;
+        var once = h.target.transform.rotation.eulerAngles.z;
         oyna("bekle 1");
-        var sonra = h.target.transform.rotation;
-        Assert.Equal(80, (MathF.Atan2(sonra.z, sonra.w) - MathF.Atan2(once.z, once.w)) * 360 / MathF.PI, 1);
+        Assert.Equal(80, h.target.transform.rotation.eulerAngles.z - once, 1);
     }
 
     [Fact]
