@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class aracManager : MonoBehaviour 
 {
-public aracManager() { }
-
     void Start()
     {
     }   
