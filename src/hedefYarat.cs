@@ -76,7 +76,7 @@ public class hedefYarat : MonoBehaviour
                 else
                 {
                     // Rounds to whole units, e.g. 12.6 shows "13".
-                    mesafeYazi.text = string.Format("{0:0}", mesafe).ToString();
+                    mesafeYazi.text = string.Format("{0:0}", mesafe);
 
                     if (aktifHedef.name == "radar onu kirmizi")
                     {
@@ -87,8 +87,8 @@ public class hedefYarat : MonoBehaviour
 
         }
 
-        rakimYazi.text = string.Format("{0:0}", arac.transform.position.y).ToString();
-        aciYazi.text = string.Format("{0:0}", arac.transform.rotation.eulerAngles.y).ToString();
+        rakimYazi.text = string.Format("{0:0}", arac.transform.position.y);
+        aciYazi.text = string.Format("{0:0}", arac.transform.rotation.eulerAngles.y);
         // 80 degrees per second around local z, independent of frame rate.
         target.transform.Rotate(Vector3.forward * Time.deltaTime * 80);
     }
