@@ -34,7 +34,7 @@ public class menu : MonoBehaviour
 		}
 		else
 		{
-			menuKamera.gameObject.GetComponent<Camera>().enabled = false;
+			menuKamera.GetComponent<Camera>().enabled = false;
 			oyunKamera.SetActive(true);
 		}
 
@@ -45,7 +45,7 @@ public class menu : MonoBehaviour
 		audio.PlayOneShot(ses);
 		info.SetActive(false);
 		// Finishes the first-run path the same way oyunStart's else branch does.
-		menuKamera.gameObject.GetComponent<Camera>().enabled = false;
+		menuKamera.GetComponent<Camera>().enabled = false;
 		oyunKamera.SetActive(true);
 	}
 
@@ -53,7 +53,7 @@ public class menu : MonoBehaviour
 	{
 		audio.PlayOneShot(ses);
 		// menü kamerasını aktif, pauseButton ı aktif, oyunButton ve oyun kamerası pasif
-		menuKamera.gameObject.GetComponent<Camera>().enabled = true;
+		menuKamera.GetComponent<Camera>().enabled = true;
 		pauseButton.SetActive(true);
 		
 		menuButton.SetActive(false);
@@ -64,7 +64,7 @@ public class menu : MonoBehaviour
 	void resume()
 	{
 		audio.PlayOneShot(ses);
-		menuKamera.gameObject.GetComponent<Camera>().enabled = false;
+		menuKamera.GetComponent<Camera>().enabled = false;
 		pauseButton.SetActive(false);
 		menuButton.SetActive(false);
 		oyunKamera.SetActive(true);

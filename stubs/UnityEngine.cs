@@ -105,7 +105,6 @@ public class GameObject : Object
     }
 
     public bool activeSelf { get; private set; } = true;
-    public GameObject gameObject => this;
     public void SetActive(bool value) => activeSelf = value;
     public T GetComponent<T>() => bilesenler.OfType<T>().FirstOrDefault();
     public static GameObject Find(string name) => motor.nesneler.Find(g => g.activeSelf && g.name == name);
