@@ -41,7 +41,7 @@ public class hedefYarat : MonoBehaviour
 
         else
         {
-            ok.transform.LookAt(aktifHedef.transform);
+            ok.LookAt(aktifHedef.transform);
             mesafe = Vector3.Distance(arac.transform.position, aktifHedef.transform.position);
 
             // Latches arrival handling to once per target; altYazi sets it back to true after the
